@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PriceDisable : MonoBehaviour {
+	/// <summary>
+	/// Hides this price object, leaving it available to show again.
+	/// </summary>
+	public void SetDisable()
+	{
+		gameObject.SetActive (false);
+	}
+}

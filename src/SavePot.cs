@@ -1,0 +1,67 @@
+using UnityEngine;
+using LitJson;
+using System;
+using System.Collections.Generic;
+
+public class SavePot : MonoBehaviour {
+	private DataGame dataGame;
+	// Use this for initialization
+	void Awake () {
+		// The stored JSON must contain dataTrees, levelGame, exp and timeExitGame keys.
+		string data = PlayerPrefs.GetString ("dataGame");
+		dataGame = ParseJson (data);
+	}
+
+	public DataGame ParseJson(string data)
+	{
+		List<DataTree> dataTrees = new List<DataTree> ();
+
+		JsonData jsonData = JsonMapper.ToObject (data);
+		JsonData dataGames = jsonData ["dataTrees"];
+		for (int i=0; i<dataGames.Count; i++) {
+			// Each field is read through ToString and int.Parse, so it may be stored as a JSON
+			// number or a numeric string.
+			dataTrees.Add(new DataTree(int.Parse(dataGames [i] ["idPot"].ToString()),
+			                           int.Parse(dataGames [i] ["typePot"].ToString()),
+			                           int.Parse(dataGames [i] ["timePast"].ToString()),
+			                           int.Parse(dataGames [i] ["timeScale"].ToString()),
+			                           (TypeTree)(int.Parse(dataGames [i] ["typeTree"].ToString()))));
+		}
+
+		int _levelGame = int.Parse (jsonData ["levelGame"].ToString ());
+		int _exp = int.Parse (jsonData ["exp"].ToString ());
+
+		DataGame dataInfo = new DataGame (
+			dataTrees,
+			Convert.ToDateTime(jsonData ["timeExitGame"].ToString()),
+			_levelGame,
+			_exp
+			);
+		return dataInfo;
+	}
+	public void AddPot(int idPot)
+	{
+		// New pots start idle with no elapsed time and time scale 1, and are saved at once.
+		DataTree data = new DataTree (0, idPot, 0, 1, TypeTree.Idle);
+		dataGame.dataTrees.Add (data);
+		JsonData json = JsonMapper.ToJson (dataGame);
+		string value = json.ToString ();
+		PlayerPrefs.SetString ("dataGame", value);
+	}
+
+	public DataGame GetDataGame()
+	{
+		return dataGame;
+	}
+		/// <summary>
+		/// Writes the whole in-memory DataGame back to PlayerPrefs.
+		/// </summary>
+		public void SaveGame()
+	{
+		JsonData json = JsonMapper.ToJson (dataGame);
+		string value = json.ToString ();
+		PlayerPrefs.SetString ("dataGame", value);
+	}
+
+
+}
