@@ -14,6 +14,8 @@ using UnityEngine.UI;
 public static class Commands
 {
 	const float Step = 0.05f;
+	/// <summary>Game time run after each tap, click or key: two frames, so what it opened has started.</summary>
+	const float AfterAction = 2 * Step;
 	static int shownScene = -1;
 
 	/// <summary>Registers the scenes and opens scene 0, as the player starts the game.</summary>
@@ -39,13 +41,13 @@ public static class Commands
 				GameObject target = Find(rest);
 				if (target == null) Console.WriteLine("no such object: " + rest);
 				else if (!Host.Tap(target)) Console.WriteLine(rest + " has no enabled collider");
-				else Wait(Step);
+				else Wait(AfterAction);
 				break;
 			case "click": Click(words.Skip(1).ToArray()); break;
 			case "key":
 				if (rest != "escape") { Console.WriteLine("unknown key: " + rest); break; }
 				Host.Press(KeyCode.Escape);
-				Wait(Step);
+				Wait(AfterAction);
 				break;
 			case "scene":
 				SceneManager.LoadScene(int.Parse(rest));
@@ -91,13 +93,13 @@ public static class Commands
 		if (target != null && target.GetComponent<IPointerClickHandler>() != null)
 		{
 			foreach (IPointerClickHandler handler in target.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(new PointerEventData());
-			Wait(Step);
+			Wait(AfterAction);
 			return;
 		}
 		if (Host.GuiLabels.Contains("[" + whole + "]"))
 		{
 			Host.ClickGui(whole);
-			Wait(Step);
+			Wait(AfterAction);
 			return;
 		}
 		bool hasNumber = words.Length >= 3 && int.TryParse(words[words.Length - 1], out int number);
@@ -112,7 +114,7 @@ public static class Commands
 			if (m == null) continue;
 			try { m.Invoke(b, hasNumber ? new object[] { int.Parse(words[words.Length - 1]) } : null); }
 			catch (TargetInvocationException e) { Console.WriteLine("error: " + e.InnerException.Message); }
-			Wait(Step);
+			Wait(AfterAction);
 			return;
 		}
 		Console.WriteLine("no such method on " + name + ": " + method);
