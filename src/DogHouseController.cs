@@ -156,19 +156,17 @@ public class DogHouseController : MonoBehaviour {
 		numbAddExp.SetActive(true);
 		numbAddExp.GetComponent<Text>().text = "+" + exp;
 		
-		// The threshold here is indexed by CanvasController.levelCurrent, whereas Start uses
-		// dataGame.levelGame.
-		if (dataGame.exp + exp < ConstantGame.EXP_UP_LEVEL[CanvasController.levelCurrent]) 
+		if (dataGame.exp + exp < ConstantGame.EXP_UP_LEVEL[dataGame.levelGame]) 
 		{
 			dataGame.exp += exp;
-			iProgessExp.fillAmount = (float)dataGame.exp / ConstantGame.EXP_UP_LEVEL[CanvasController.levelCurrent];
+			iProgessExp.fillAmount = (float)dataGame.exp / ConstantGame.EXP_UP_LEVEL[dataGame.levelGame];
 		} 
 		else 
 		{
 			// Experience is capped at the threshold rather than carried over; UpLevel then resets
 			// it to zero, so any excess is lost.
-			dataGame.exp = ConstantGame.EXP_UP_LEVEL[CanvasController.levelCurrent];
-			iProgessExp.fillAmount = (float)dataGame.exp / ConstantGame.EXP_UP_LEVEL[CanvasController.levelCurrent];
+			dataGame.exp = ConstantGame.EXP_UP_LEVEL[dataGame.levelGame];
+			iProgessExp.fillAmount = (float)dataGame.exp / ConstantGame.EXP_UP_LEVEL[dataGame.levelGame];
 			MyAdvertisement.ShowFullNormal();
 			pnUpLevel.SetActive(true);
 			UpLevel();
@@ -193,6 +191,8 @@ public class DogHouseController : MonoBehaviour {
 		dataGame.exp = 0;
 		iProgessExp.fillAmount = 0;
 		dataGame.levelGame++;
+		// The level panel reads the award of CanvasController.levelCurrent.
+		CanvasController.levelCurrent = dataGame.levelGame;
 		txtLevel.text = (dataGame.levelGame + 1) + string.Empty;
 	}
 }

@@ -22,7 +22,7 @@ public class Pot : MonoBehaviour {
 	public GameObject seed;
 	private GameObject effectSeed;
 	private IEnumerator activeTree;
-	private TypeTree typeTreePlant;
+	private TypeTree typeTreePlant = TypeTree.Idle;
 	/// <summary>
 	/// Seconds to harvest, indexed by (int)TypeTree. The last entry (0) is the slot for Idle.
 	/// </summary>
@@ -286,6 +286,7 @@ public class Pot : MonoBehaviour {
 			StopCoroutine( activeTree );
 		}
 		timeScale = 1;
+		typeTreePlant = TypeTree.Idle;
 	}
 
 	/// <summary>
