@@ -52,6 +52,7 @@ public static class Commands
 			case "scene":
 				SceneManager.LoadScene(int.Parse(rest));
 				Announce();
+				Wait(AfterAction);
 				break;
 			case "show": Console.Write(Show(rest)); break;
 			default: Console.WriteLine("unknown command: " + words[0]); break;
