@@ -69,14 +69,15 @@ public class DogHouseTests : GameTest
 	[Fact]
 	public void DogHouseLevelsUseTheirOwnThresholdAndAwardAndTheGardenKeepsThem()
 	{
-		Save(1, 28, TypeTree.Idle, TypeTree.Idle, TypeTree.Idle);
+		Save(1, 25, TypeTree.Idle, TypeTree.Idle, TypeTree.Idle);
 		PlayerPrefs.SetInt("Dog1", 2);
-		DogHouse();
+		Run("scene 3", "click DogHouse BtnEat", "click PnEat Bone 10", "wait 10");
 		Assert.Equal("2", Text("TxtLevel"));
-		Run("click DogHouse BtnEat", "click PnEat Bone 10", "wait 7");
+		Assert.Equal(0.933f, Fill("ProgressExp"), 3);
+		Run("click DogHouse BtnEat", "click PnEat Bone 10", "wait 10");
 		Assert.Equal("3", Text("TxtLevel"));
 		Assert.Contains("Amount \"300\"", Show("PnUpLevel"));
-		Run("wait 3.5", "click DogHouse BtnEat", "click PnEat Bone 10", "wait 7");
+		Run("click DogHouse BtnEat", "click PnEat Bone 10", "wait 10");
 		Assert.Equal(0.05f, Fill("ProgressExp"), 3);
 		Run("click DogHouse BackGame", "wait 1");
 		Assert.Equal(2, Host.Scene);

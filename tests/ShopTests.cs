@@ -75,4 +75,20 @@ public class ShopTests : GameTest
 		Run("wait 3.5", "click PnShop Seeds", "wait 0.5", "key escape");
 		Assert.NotNull(Find("PnExitGame"));
 	}
+
+	[Fact]
+	public void TooLittleMoneyShowsTheNoticeOnEveryOtherKindOfPurchase()
+	{
+		PlayerPrefs.SetInt("COIN", 5);
+		PlayerPrefs.SetInt("DIAMOND", 1);
+		Run("wait 3.5", "click PnShop Dog", "wait 0.5", "click PnDogs PotBuyDogCoin 0");
+		Assert.Equal("Not enough coin. You need collect enough coin to buy", Text("Notice(Clone)"));
+		Run("click Shop Close", "click PnShop Pot", "wait 0.5", "click PnPots PotBuyTypeDiamond 0");
+		Assert.Equal("Not enough diamond. You need collect enough diamond to buy", Text("Notice(Clone)"));
+		Run("click Shop Close", "click Canvas DogHouse", "wait 1", "click DogHouse BtnEat", "click PnEat Bone 10");
+		Run("click PnItem Close", "wait 0.4", "click DogHouse BtnPlay", "click PnPlay BtnBaseBall 5");
+		Run("click PnItem Close", "wait 0.4", "click DogHouse BtnBath", "click PnBath BtnBrush 10");
+		Assert.Equal(3, Show("DogHouse").Split("Notice(Clone)").Length - 1);
+		Assert.Equal(new[] { "5", "1" }, new[] { Text("TxtCoin"), Text("TxtDiamond") });
+	}
 }
