@@ -58,7 +58,7 @@ public static class Commands
 			default: Console.WriteLine("unknown command: " + words[0]); break;
 			}
 		}
-		catch (Exception e) when (!(e is TargetInvocationException))
+		catch (Exception e)
 		{
 			Console.WriteLine("error: " + e.Message);
 		}

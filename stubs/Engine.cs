@@ -442,7 +442,7 @@ namespace UnityEngine
 			}
 			if (m == null) return;
 			try { m.Invoke(c, arg == null ? null : new[] { arg }); }
-			catch (TargetInvocationException e) { Console.WriteLine("error: " + type.Name + "." + method + ": " + e.InnerException); }
+			catch (TargetInvocationException e) { Console.WriteLine("error: " + type.Name + "." + method + ": " + e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
 		}
 	}
 }
