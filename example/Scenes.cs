@@ -107,7 +107,8 @@ public static class Scenes
 	static PnComplete LevelPanel(GameObject parent, Text coin, Text diamond)
 	{
 		GameObject go = Make("PnUpLevel", parent, active: false);
-		Anim(go, "In");
+		Anim(go, "In", "Out@0.3:TriggerGO");
+		go.AddComponent<DiableGo>();
 		PnComplete panel = go.AddComponent<PnComplete>();
 		panel.spriteAward = Sprites("IconCoin", "IconDiamond", "IconFertilizer", "IconFertilizerVIP");
 		panel.goAward = new GameObject[4];

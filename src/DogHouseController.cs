@@ -156,20 +156,22 @@ public class DogHouseController : MonoBehaviour {
 		numbAddExp.SetActive(true);
 		numbAddExp.GetComponent<Text>().text = "+" + exp;
 		
-		if (dataGame.exp + exp < ConstantGame.EXP_UP_LEVEL[dataGame.levelGame]) 
+		// The threshold here is indexed by CanvasController.levelCurrent, whereas Start uses
+		// dataGame.levelGame.
+		if (dataGame.exp + exp < ConstantGame.EXP_UP_LEVEL[CanvasController.levelCurrent]) 
 		{
 			dataGame.exp += exp;
-			iProgessExp.fillAmount = (float)dataGame.exp / ConstantGame.EXP_UP_LEVEL[dataGame.levelGame];
+			iProgessExp.fillAmount = (float)dataGame.exp / ConstantGame.EXP_UP_LEVEL[CanvasController.levelCurrent];
 		} 
 		else 
 		{
 			// Experience is capped at the threshold rather than carried over; UpLevel then resets
 			// it to zero, so any excess is lost.
-			dataGame.exp = ConstantGame.EXP_UP_LEVEL[dataGame.levelGame];
-			iProgessExp.fillAmount = (float)dataGame.exp / ConstantGame.EXP_UP_LEVEL[dataGame.levelGame];
+			dataGame.exp = ConstantGame.EXP_UP_LEVEL[CanvasController.levelCurrent];
+			iProgessExp.fillAmount = (float)dataGame.exp / ConstantGame.EXP_UP_LEVEL[CanvasController.levelCurrent];
 			MyAdvertisement.ShowFullNormal();
-			pnUpLevel.SetActive(true);
 			UpLevel();
+			pnUpLevel.SetActive(true);
 		}
 	}
 	
@@ -191,7 +193,6 @@ public class DogHouseController : MonoBehaviour {
 		dataGame.exp = 0;
 		iProgessExp.fillAmount = 0;
 		dataGame.levelGame++;
-		// The level panel reads the award of CanvasController.levelCurrent.
 		CanvasController.levelCurrent = dataGame.levelGame;
 		txtLevel.text = (dataGame.levelGame + 1) + string.Empty;
 	}

@@ -92,8 +92,7 @@ public class LoadAndSave : MonoBehaviour
         int levelGame = int.Parse(jsonParseData["levelGame"].ToString());
         int exp = int.Parse(jsonParseData["exp"].ToString());
 
-        // The exit time is parsed back from its JSON string with the current culture's date rules.
-        DataGame dataGame = new DataGame(dataTrees, Convert.ToDateTime(jsonParseData["timeExitGame"].ToString()),
+        DataGame dataGame = new DataGame(dataTrees, Convert.ToDateTime(jsonParseData["timeExitGame"].ToString(), System.Globalization.CultureInfo.InvariantCulture),
             levelGame, exp);
         return dataGame;
     }

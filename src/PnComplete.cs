@@ -41,7 +41,7 @@ public class PnComplete : MonoBehaviour
     /// <summary>
     /// Shows the awards of the level and adds them to the player
     /// </summary>
-	void Start()
+	void OnEnable()
     {
         managerBuy = ManagerBuy.Instance;
         soundManager = GameObject.FindGameObjectWithTag("SoundManager").GetComponent<SoundManager>();
@@ -63,7 +63,7 @@ public class PnComplete : MonoBehaviour
                 j++;
                 if (i == 0)
                 {
-                    // Awards are added to the player's totals every time this object's Start runs.
+                    // Awards are added to the player's totals every time this panel is shown.
                     txtCoin.text = managerBuy.IncreaseCoin(lsAward[0]) + "";                
                 }
                 else if (i == 1)

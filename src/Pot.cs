@@ -74,7 +74,7 @@ public class Pot : MonoBehaviour {
 				seed.SetActive( true );
 				effectSeed = seed.transform.GetChild( 0 ).gameObject;;
 				effectSeed.SetActive(false);
-				StartCoroutine( ActiveTree( 10 - (int)timePast ) );
+				StartCoroutine( activeTree = ActiveTree( 10 - (int)timePast ) );
 			} else {
 				treePlant = Instantiate ( treePlants[(int)typeTreePlant], tranPositionChild.position, Quaternion.identity ) as GameObject;
 			}

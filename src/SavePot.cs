@@ -33,7 +33,7 @@ public class SavePot : MonoBehaviour {
 
 		DataGame dataInfo = new DataGame (
 			dataTrees,
-			Convert.ToDateTime(jsonData ["timeExitGame"].ToString()),
+			Convert.ToDateTime(jsonData ["timeExitGame"].ToString(), System.Globalization.CultureInfo.InvariantCulture),
 			_levelGame,
 			_exp
 			);

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine), which does not run here. It is not Unity and draws
 // nothing: it holds only the members that the game's scripts and the example call, and runs them in
-// Unity's order (Awake, Start, Update, coroutines, animation events, OnGUI, scene switches).
+// Unity's order (Awake, OnEnable, Start, Update, coroutines, animation events, OnGUI, scene switches).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -336,7 +336,7 @@ namespace UnityEngine
 				foreach (GameObject o in Tree(child.gameObject)) yield return o;
 		}
 
-		/// <summary>Awakes what has not been awoken in the active part of the tree, then activates it.</summary>
+		/// <summary>Awakes what has not been awoken in the active part of the tree, then activates it (OnEnable).</summary>
 		internal static void Wake(GameObject go, bool activate)
 		{
 			foreach (GameObject o in Tree(go).ToList())
@@ -344,7 +344,11 @@ namespace UnityEngine
 				if (!o.activeInHierarchy) continue;
 				foreach (Component c in o.components.ToArray())
 					if (!c.awoken && !o.destroyed) { c.awoken = true; Call(c, "Awake", null); }
-				if (activate) foreach (Component c in o.components.ToArray()) c.OnActivate();
+				if (activate) foreach (Component c in o.components.ToArray())
+					{
+						c.OnActivate();
+						if (c is Behaviour b && b.enabled) Call(c, "OnEnable", null);
+					}
 			}
 		}
 

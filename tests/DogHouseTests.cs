@@ -71,7 +71,8 @@ public class DogHouseTests : GameTest
 	{
 		Save(1, 25, TypeTree.Idle, TypeTree.Idle, TypeTree.Idle);
 		PlayerPrefs.SetInt("Dog1", 2);
-		Run("scene 3", "click DogHouse BtnEat", "click PnEat Bone 10", "wait 10");
+		DogHouse();
+		Run("click DogHouse BtnEat", "click PnEat Bone 10", "wait 10");
 		Assert.Equal("2", Text("TxtLevel"));
 		Assert.Equal(0.933f, Fill("ProgressExp"), 3);
 		Run("click DogHouse BtnEat", "click PnEat Bone 10", "wait 10");

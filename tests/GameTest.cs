@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -18,6 +19,7 @@ public abstract class GameTest : IDisposable
 {
 	private readonly string prefs = Path.Combine(Path.GetTempPath(), "garden-test-" + Guid.NewGuid() + ".json");
 	private readonly TextWriter console = Console.Out;
+	private readonly CultureInfo culture = CultureInfo.CurrentCulture;
 	protected readonly StringWriter output = new StringWriter();
 
 	protected GameTest()
@@ -42,6 +44,7 @@ public abstract class GameTest : IDisposable
 	public void Dispose()
 	{
 		Console.SetOut(console);
+		CultureInfo.CurrentCulture = culture;
 		File.Delete(prefs);
 		Assert.DoesNotContain("error:", output.ToString());
 	}

@@ -123,6 +123,22 @@ public class GardenTests : GameTest
 	}
 
 	[Fact]
+	public void EveryLevelUpInOneVisitOpensTheLevelPanelAndCreditsItsAward()
+	{
+		Save(0, 1, TypeTree.Idle, TypeTree.Idle, TypeTree.Idle, TypeTree.Idle, TypeTree.Idle);
+		Run("wait 3.5");
+		Plant(TypeTree.Orchid);
+		for (int i = 2; i <= 5; i++) Plant(TypeTree.Orchid, "Pot(Clone)#" + i);
+		Run("wait 4811", "tap Pot(Clone)", "wait 1.2", "click PnUpLevel BtnClose", "wait 1");
+		Assert.Equal("2", Text("TxtLevel"));
+		Assert.Null(Find("PnUpLevel"));
+		Run("tap Pot(Clone)#2", "tap Pot(Clone)#3", "tap Pot(Clone)#4", "tap Pot(Clone)#5", "wait 1.2");
+		Assert.Equal("3", Text("TxtLevel"));
+		Assert.Contains("Amount \"300\"", Show("PnUpLevel"));
+		Assert.Equal("1004", Text("TxtDiamond"));
+	}
+
+	[Fact]
 	public void UpgradingAPotShowsBothPotsAndChangesItWhenMoneyIsEnough()
 	{
 		PlayerPrefs.SetInt("DIAMOND", 5);
@@ -163,6 +179,7 @@ public class GardenTests : GameTest
 	{
 		Run("wait 3.5");
 		Plant(TypeTree.Rose);
+		CultureInfo.CurrentCulture = new CultureInfo("en-GB");
 		Run("wait 5", "key escape", "click PnExitGame Yes", "wait 1");
 		Assert.True(Host.QuitRequested);
 		JsonData save = JsonMapper.ToObject(PlayerPrefs.GetString("dataGame"));
@@ -176,6 +193,8 @@ public class GardenTests : GameTest
 		Assert.Null(Find("EffectReady(Clone)"));
 		Run("wait 3");
 		Assert.NotNull(Find("EffectReady(Clone)"));
+		Run("click Canvas DogHouse", "wait 1");
+		Assert.Equal("1", Text("TxtLevel"));
 	}
 
 	[Fact]
@@ -193,7 +212,8 @@ public class GardenTests : GameTest
 	{
 		Run("wait 3.5");
 		Plant(TypeTree.Rose);
-		Run("wait 11", "click PnHelp Helper 2", "tap Pot(Clone)", "wait 1.2", "tap PlacePlant", "click PnBuyPot BuyByCoin");
+		Run("wait 2", "click Canvas DogHouse", "wait 1", "click DogHouse BackGame", "wait 1");
+		Run("click PnHelp Helper 2", "tap Pot(Clone)", "wait 10", "tap PlacePlant", "click PnBuyPot BuyByCoin");
 		Run("click Canvas DogHouse", "wait 1", "click DogHouse BackGame", "wait 12");
 		Assert.Equal(4, Count("Pot(Clone)"));
 		Assert.Null(Find("Rose(Clone)"));
