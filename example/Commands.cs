@@ -90,6 +90,7 @@ public static class Commands
 	static void Click(string[] words)
 	{
 		string whole = string.Join(" ", words);
+		Host.Start();
 		GameObject target = Find(whole);
 		if (target != null && target.GetComponent<IPointerClickHandler>() != null)
 		{

@@ -100,7 +100,6 @@ public static class Scenes
 		GameObject go = Make("PnExitGame", parent, active: false);
 		Anim(go, "In", "Out@0.3:DisableGo");
 		go.AddComponent<PnExitGame>().loadAndSave = loadAndSave;
-		Label("TxtQuestion", go, "Do you want to exit the game?");
 		return go;
 	}
 
@@ -204,7 +203,6 @@ public static class Scenes
 		pnBuy.txtDiamondGame = cc.txtDiamond;
 		pnBuy.txtCoinBuy = Label("TxtCoinBuy", buyPot);
 		pnBuy.txtDiamondBuy = Label("TxtDiamondBuy", buyPot);
-		pnBuy.txtQuestion = Label("TxtQuestion", buyPot, "Buy a new pot?");
 		pnBuy.txtCantBuy = Label("TxtCantBuy", buyPot, active: false);
 		pnBuy.loadAndSave = las;
 
@@ -239,9 +237,11 @@ public static class Scenes
 		Animator anim = Anim(go, null, "Touch@0:TriggerSoundClick", "Touch@0:TriggerPlay", "Close@0.3:TriggerDeleteSeed");
 		Pot pot = go.AddComponent<Pot>();
 		pot.spritePotFront = Renderer("Front", go);
+		pot.spritePotFront.sprite = new Sprite("PotFront0");
 		GameObject popup = Make("Popup", go, 0, 2);
 		Animator animPopup = Anim(popup);
 		pot.spritePotBehind = Renderer("Behind", go);
+		pot.spritePotBehind.sprite = new Sprite("PotBehind0");
 		pot.tranPopup = popup.transform;
 		GameObject btnUpdate = Make("BtnUpdate", popup, 2, 0);
 		btnUpdate.AddComponent<Collider2D>();
@@ -274,9 +274,7 @@ public static class Scenes
 			flower.AddComponent<Tree>();
 			pot.treePlants[i] = Prefab(flower);
 		}
-		GameObject ready = Make("EffectReady");
-		ready.AddComponent<ParticleSystem>().duration = float.MaxValue;
-		pot.preEffectPrepareHarvest = Prefab(ready);
+		pot.preEffectPrepareHarvest = Prefab(Make("EffectReady"));
 		GameObject harvest = Make("EffectHarvest");
 		harvest.AddComponent<ParticleSystem>();
 		harvest.AddComponent<AutoDisableParticleSystem>();

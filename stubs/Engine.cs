@@ -91,7 +91,7 @@ namespace UnityEngine
 		internal bool awoken, started;
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public override string name { get { return gameObject.name; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		internal virtual void OnActivate() { }
 	}
@@ -103,7 +103,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartRoutine(this, routine); }
+		public void StartCoroutine(IEnumerator routine) { Host.StartRoutine(this, routine); }
 		public void StopCoroutine(IEnumerator routine) { Host.StopRoutine(routine); }
 	}
 
@@ -138,8 +138,6 @@ namespace UnityEngine
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 	}
-
-	public class Coroutine { }
 
 	public class WaitForSeconds
 	{
@@ -203,6 +201,7 @@ namespace UnityEngine
 		{
 			Collider2D c = go.GetComponent<Collider2D>();
 			if (c == null || !c.enabled || !go.activeInHierarchy) return false;
+			Start();
 			Send(go, "OnMouseDown", null);
 			return true;
 		}
@@ -227,8 +226,7 @@ namespace UnityEngine
 			down.UnionWith(pressed);
 			pressed.Clear();
 			List<MonoBehaviour> live = Behaviours();
-			foreach (MonoBehaviour b in live)
-				if (!b.started && Runs(b)) { b.started = true; Call(b, "Start", null); }
+			Start(live);
 			foreach (MonoBehaviour b in live)
 				if (b.started && Runs(b)) Call(b, "Update", null);
 			Physics(dt);
@@ -265,6 +263,14 @@ namespace UnityEngine
 			try { scenes[index].Value(); } finally { building = false; }
 			List<GameObject> built = objects.Skip(first).Where(o => o.transform.parent == null).ToList();
 			foreach (GameObject o in built) if (o.activeInHierarchy) Wake(o, true);
+		}
+
+		/// <summary>Runs the Start that is due: the host calls it first when a tap or click comes between frames, as Unity's input comes after Start.</summary>
+		public static void Start(List<MonoBehaviour> live = null)
+		{
+			live = live ?? Behaviours();
+			foreach (MonoBehaviour b in live)
+				if (!b.started && Runs(b)) { b.started = true; Call(b, "Start", null); }
 		}
 
 		internal static GameObject Clone(GameObject original, Vector3? position)
@@ -377,12 +383,11 @@ namespace UnityEngine
 
 		private static bool Runs(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 
-		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator body)
+		internal static void StartRoutine(MonoBehaviour owner, IEnumerator body)
 		{
 			var r = new Routine { owner = owner, body = body };
 			routines.Add(r);
 			Step(r);
-			return new Coroutine();
 		}
 
 		internal static void StopRoutine(IEnumerator body)

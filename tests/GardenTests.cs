@@ -10,12 +10,15 @@ public class GardenTests : GameTest
 	[Fact]
 	public void LoadingFillsTheBarOverThreeSecondsThenOpensTheGarden()
 	{
+		GameObject sound = GameObject.FindGameObjectWithTag("SoundManager");
 		Run("wait 1.7");
 		Assert.Equal(0.5f, Fill("Bar"), 1);
 		Assert.Equal(0, Host.Scene);
 		Run("wait 1.6");
 		Assert.Equal(2, Host.Scene);
-		Assert.NotNull(GameObject.FindGameObjectWithTag("SoundManager"));
+		Assert.Same(sound, GameObject.FindGameObjectWithTag("SoundManager"));
+		Run("click Canvas DogHouse", "wait 1", "click DogHouse BackGame", "wait 1");
+		Assert.Same(sound, GameObject.FindGameObjectWithTag("SoundManager"));
 	}
 
 	[Fact]
@@ -77,8 +80,11 @@ public class GardenTests : GameTest
 		Plant(TypeTree.Daisy, "Pot(Clone)#3");
 		Run("wait 11", "click PnHelp Helper 0", "tap Pot(Clone)", "click PnHelp Helper 1", "tap Pot(Clone)#2");
 		Assert.Equal(new[] { "x3", "x3" }, new[] { Text("TxtFertilizer"), Text("TxtFertilizerVIP") });
-		Assert.Equal(2, Find("Pot(Clone)").GetComponent<Pot>().GetTimeScale());
-		Assert.Equal(4, Find("Pot(Clone)#2").GetComponent<Pot>().GetTimeScale());
+		int[] before = { Timer("Pot(Clone)"), Timer("Pot(Clone)#2"), Timer("Pot(Clone)#3") };
+		Run("wait 100");
+		Assert.InRange(before[2] - Timer("Pot(Clone)#3"), 99, 101);
+		Assert.InRange(before[0] - Timer("Pot(Clone)"), 198, 202);
+		Assert.InRange(before[1] - Timer("Pot(Clone)#2"), 396, 404);
 		Run("click PnHelp Helper 2", "tap Pot(Clone)#3", "wait 1.2");
 		Assert.Equal(2, Count("Daisy(Clone)"));
 
@@ -87,7 +93,13 @@ public class GardenTests : GameTest
 		Assert.Equal(-1, Find("PnHelp").GetComponent<PnHelp>().helpTouch);
 		Run("tap Pot(Clone)#2");
 		Assert.NotNull(Find("Timer"));
-		Assert.Equal(4, Find("Pot(Clone)#2").GetComponent<Pot>().GetTimeScale());
+	}
+
+	/// <summary>The seconds left on the pot's timer digits (hhmmss).</summary>
+	static int Timer(string pot)
+	{
+		string d = string.Concat(Array.ConvertAll(Find(pot).GetComponent<Pot>().srTimer, r => r.sprite.name));
+		return int.Parse(d.Substring(0, 2)) * 3600 + int.Parse(d.Substring(2, 2)) * 60 + int.Parse(d.Substring(4, 2));
 	}
 
 	[Fact]
@@ -110,16 +122,14 @@ public class GardenTests : GameTest
 	[Fact]
 	public void ReachingTheThresholdRaisesTheLevelAndCreditsThePackedAwards()
 	{
-		Save(0, 9, TypeTree.Idle, TypeTree.Idle, TypeTree.Idle);
+		Save(2, 55, TypeTree.Idle, TypeTree.Idle, TypeTree.Idle);
 		Run("wait 3.5");
-		Plant(TypeTree.Rose);
-		Run("wait 31", "tap Pot(Clone)", "wait 1.2");
-		Assert.Equal("2", Text("TxtLevel"));
+		Plant(TypeTree.Tulip);
+		Run("wait 71", "tap Pot(Clone)", "wait 1.2");
+		Assert.Equal("4", Text("TxtLevel"));
 		Assert.Equal(0f, Fill("ProgressExp"));
-		Assert.Contains("Award0\n    Icon fill=1 sprite=IconCoin\n    Amount \"200\"", Show("PnUpLevel"));
-		Assert.Contains("Award1\n    Icon fill=1 sprite=IconFertilizer\n    Amount \"1\"", Show("PnUpLevel"));
-		Assert.Null(Find("Award2"));
-		Assert.Equal(new[] { "2202", "1000", "5" }, new[] { Text("TxtCoin"), Text("TxtDiamond"), Text("TxtFertilizer") });
+		Assert.Contains("Award3\n    Icon fill=1 sprite=IconFertilizerVIP\n    Amount \"1\"", Show("PnUpLevel"));
+		Assert.Equal(new[] { "2404", "1005", "6", "5" }, new[] { Text("TxtCoin"), Text("TxtDiamond"), Text("TxtFertilizer"), Text("TxtFertilizerVIP") });
 	}
 
 	[Fact]
@@ -129,8 +139,11 @@ public class GardenTests : GameTest
 		Run("wait 3.5");
 		Plant(TypeTree.Orchid);
 		for (int i = 2; i <= 5; i++) Plant(TypeTree.Orchid, "Pot(Clone)#" + i);
-		Run("wait 4811", "tap Pot(Clone)", "wait 1.2", "click PnUpLevel BtnClose", "wait 1");
+		Run("wait 4811", "tap Pot(Clone)", "wait 1.2");
 		Assert.Equal("2", Text("TxtLevel"));
+		Assert.Contains("Award1\n    Icon fill=1 sprite=IconFertilizer\n    Amount \"1\"", Show("PnUpLevel"));
+		Assert.Null(Find("Award2"));
+		Run("click PnUpLevel BtnClose", "wait 1");
 		Assert.Null(Find("PnUpLevel"));
 		Run("tap Pot(Clone)#2", "tap Pot(Clone)#3", "tap Pot(Clone)#4", "tap Pot(Clone)#5", "wait 1.2");
 		Assert.Equal("3", Text("TxtLevel"));
