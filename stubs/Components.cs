@@ -183,7 +183,7 @@ namespace UnityEngine
 	/// <summary>Plays for duration seconds from its activation.</summary>
 	public class ParticleSystem : Component
 	{
-		public float duration = 1f;
+		private float duration = 1f;
 		private double startTime;
 		public bool isPlaying { get { return Host.time < startTime + duration; } }
 		internal override void OnActivate() { startTime = Host.time; }
