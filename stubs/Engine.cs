@@ -265,7 +265,10 @@ namespace UnityEngine
 			foreach (GameObject o in built) if (o.activeInHierarchy) Wake(o, true);
 		}
 
-		/// <summary>Runs the Start that is due: the host calls it first when a tap or click comes between frames, as Unity's input comes after Start.</summary>
+		/// <summary>
+		/// Runs the Start that is due. A tap or click between frames calls it first, as Unity's input
+		/// comes after Start.
+		/// </summary>
 		public static void Start(List<MonoBehaviour> live = null)
 		{
 			live = live ?? Behaviours();
