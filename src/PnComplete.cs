@@ -96,6 +96,11 @@ public class PnComplete : MonoBehaviour
                 }
             }
         }
+        // Boxes an earlier level showed beyond this level's awards are hidden again.
+        for (; j < goAward.Length; j++)
+        {
+            goAward[j].SetActive(false);
+        }
     }
     /// <summary>
     /// OnClick button close x

@@ -69,20 +69,26 @@ public class DogHouseTests : GameTest
 	[Fact]
 	public void DogHouseLevelsUseTheirOwnThresholdAndAwardAndTheGardenKeepsThem()
 	{
-		Save(1, 25, TypeTree.Idle, TypeTree.Idle, TypeTree.Idle);
+		Save(2, 50, TypeTree.Idle, TypeTree.Idle, TypeTree.Idle);
 		PlayerPrefs.SetInt("Dog1", 2);
+		PlayerPrefs.SetInt("DIAMOND", 80);
 		DogHouse();
-		Run("click DogHouse BtnEat", "click PnEat Bone 10", "wait 10");
-		Assert.Equal("2", Text("TxtLevel"));
-		Assert.Equal(0.933f, Fill("ProgressExp"), 3);
-		Run("click DogHouse BtnEat", "click PnEat Bone 10", "wait 10");
-		Assert.Equal("3", Text("TxtLevel"));
-		Assert.Contains("Amount \"300\"", Show("PnUpLevel"));
-		Run("click DogHouse BtnEat", "click PnEat Bone 10", "wait 10");
-		Assert.Equal(0.05f, Fill("ProgressExp"), 3);
+		Run("click DogHouse BtnEat", "click PnEat CakeBones 10", "wait 10");
+		Assert.Equal("4", Text("TxtLevel"));
+		Assert.Contains("Amount \"1\"", Show("Award3"));
+		Run("click PnUpLevel BtnClose", "wait 1");
+		for (int i = 0; i < 6; i++) Run("click DogHouse BtnEat", "click PnEat CakeBones 10", "wait 10");
+		Assert.Equal(0.9f, Fill("ProgressExp"), 3);
+		Run("click DogHouse BtnEat", "click PnEat CakeBones 10", "wait 10");
+		Assert.Equal("5", Text("TxtLevel"));
+		Assert.Contains("Amount \"500\"", Show("PnUpLevel"));
+		Assert.Equal("11", Text("TxtDiamond"));
+		Assert.Null(Find("Award2"));
+		Run("click PnUpLevel BtnClose", "wait 1", "click DogHouse BtnEat", "click PnEat Bone 10", "wait 10");
+		Assert.Equal(0.02f, Fill("ProgressExp"), 3);
 		Run("click DogHouse BackGame", "wait 1");
 		Assert.Equal(2, Host.Scene);
-		Assert.Equal("3", Text("TxtLevel"));
-		Assert.Equal(0.05f, Fill("ProgressExp"), 3);
+		Assert.Equal("5", Text("TxtLevel"));
+		Assert.Equal(0.02f, Fill("ProgressExp"), 3);
 	}
 }
