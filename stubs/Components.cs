@@ -198,9 +198,9 @@ namespace UnityEngine
 	/// <summary>No gravity; a force acts for one 0.02 s physics step and drag slows the body.</summary>
 	public class Rigidbody2D : Component
 	{
-		public Vector2 velocity;
-		public float mass = 1f, drag = 1f;
-		public void AddForce(Vector2 force) { velocity = velocity + force * (0.02f / mass); }
+		internal Vector2 velocity;
+		internal float drag = 1f;
+		public void AddForce(Vector2 force) { velocity = velocity + force * 0.02f; }
 	}
 
 	public class Collision2D
