@@ -28,7 +28,7 @@ public class PnUpdate : MonoBehaviour {
 		soundManager.Click();
 		// The comparison is strict, so the balance must be above the price, not just equal to it.
 		// Example: with price 100, a balance of 100 fails.
-		if ( managerBuy.GetCoin() > coinUpdate[potCurrent]) {
+		if ( potCurrent + 1 < potFronts.Length && managerBuy.GetCoin() > coinUpdate[potCurrent]) {
 			txtCoinGame.text = managerBuy.DecreaseCoin( coinUpdate[potCurrent] ) + "";
 			animPnUpdate.Play( "Out" );
 			pnFade.SetActive( false );
@@ -41,7 +41,7 @@ public class PnUpdate : MonoBehaviour {
 
 	public void BuyByDiamond() {
 		soundManager.Click();
-		if ( managerBuy.GetDiamond() > diamondUpdate[potCurrent]) {
+		if ( potCurrent + 1 < potFronts.Length && managerBuy.GetDiamond() > diamondUpdate[potCurrent]) {
 			txtDiamondGame.text = managerBuy.DecreaseDiamond( diamondUpdate[potCurrent] ) + "";
 			animPnUpdate.Play( "Out" );
 			pnFade.SetActive( false );
@@ -58,13 +58,16 @@ public class PnUpdate : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Reads entry potCurrent + 1, so the top pot level must never be passed in or the index goes
-	/// out of range.
+	/// The top pot level has no entry potCurrent + 1, so only the current pot is shown and it can't
+	/// be bought.
 	/// </summary>
 	public void SetPotCurrent( int _potCurrent ) {
 		potCurrent = _potCurrent;
 		iCurrentFront.sprite = potFronts[potCurrent];
 		iCurrentBehind.sprite = potBehinds[potCurrent];
+		if ( potCurrent + 1 == potFronts.Length ) {
+			return;
+		}
 		iUpdateFront.sprite = potFronts[potCurrent + 1];
 		iUpdateBehind.sprite = potBehinds[potCurrent + 1];
 		txtCoinPn.text = coinUpdate[potCurrent] + "";

@@ -165,7 +165,7 @@ public class Pot : MonoBehaviour {
 			timePast += Time.deltaTime * timeScale;
 			if ( timeHaverst - (int)timePast >= 0 ) {
 				SetTime( timeHaverst - (int)timePast );
-			} else {
+			} else if ( treePlant != null ) {
 				effectPrepareHarvest = Instantiate ( preEffectPrepareHarvest, gameObject.transform.position + new Vector3( 0f, 1f, 0f ), Quaternion.identity) as GameObject;
 				updateTimer = false;
 				canHarvest = true;
@@ -337,6 +337,7 @@ public class Pot : MonoBehaviour {
 		// The exp value is used as an index into numbers, so numbers needs at least 11 sprites
 		// (index 10 is used for the flower count).
 		sNumberExp.sprite = numbers[exp];
+		sNumberCoin.sprite = numbers[coin];
 		awardCoin.SetActive( true );
 		yield return new WaitForSeconds( 1f );
 		awardExp.SetActive( true );
@@ -348,6 +349,10 @@ public class Pot : MonoBehaviour {
 
 	public void ControllPot( bool isActive ) {
 		gameObject.GetComponent<Collider2D>().enabled = isActive;
+	}
+
+	void OnDestroy() {
+		ManagerDelegate.controlSlot -= ControllPot;
 	}
 
 	public int GetPotCurrent() {

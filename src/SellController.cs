@@ -51,8 +51,10 @@ public class SellController : MonoBehaviour {
 	}
 	public void DisableBuyDog(int typeDog)
 	{
-		btnCoin [typeDog].SetActive (false);
-		btnDiamond [typeDog].SetActive (false);
+		if (btnCoin [typeDog] != null) {
+			btnCoin [typeDog].SetActive (false);
+			btnDiamond [typeDog].SetActive (false);
+		}
 		btnGet [typeDog].SetActive (true);
 	}
 	public void MinusCoin(int minus)

@@ -25,9 +25,9 @@ public class pnBuyPot : MonoBehaviour {
 
 	public void BuyByCoin() {
 		soundManager.Click();
-		// A strict less-than, so the balance must be above the price. The same formula is repeated
-		// on the next line and in Start, so all three must change together.
-		if (( CanvasController.levelCurrent + 1 ) * 199 < managerBuy.GetCoin() ) {
+		// A balance equal to the price is enough. The same formula is repeated on the next line and
+		// in Start, so all three must change together.
+		if (( CanvasController.levelCurrent + 1 ) * 199 <= managerBuy.GetCoin() ) {
 			txtCoinGame.text = managerBuy.DecreaseCoin( ( CanvasController.levelCurrent + 1 ) * 199 ) + "";
 			animPnBuyPot.Play( "Out" );
 			pnFade.SetActive( false );
@@ -41,7 +41,7 @@ public class pnBuyPot : MonoBehaviour {
 
 	public void BuyByDiamond() {
 		soundManager.Click();
-		if (( CanvasController.levelCurrent + 1 ) * 3 < managerBuy.GetDiamond() ) {
+		if (( CanvasController.levelCurrent + 1 ) * 3 <= managerBuy.GetDiamond() ) {
 			txtDiamondGame.text = managerBuy.DecreaseDiamond( ( CanvasController.levelCurrent + 1 ) * 3 ) + "";
 			animPnBuyPot.Play( "Out" );
 			pnFade.SetActive( false );

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine), which does not run here. It is not Unity and draws
 // nothing: it holds only the members that the game's scripts and the example call, and runs them in
-// Unity's order (Awake, OnEnable, Start, Update, coroutines, animation events, OnGUI, scene switches).
+// Unity's order (Awake, OnEnable, Start, Update, coroutines, animation events, OnGUI, scene switches,
+// OnDestroy).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -374,7 +375,11 @@ namespace UnityEngine
 			foreach (GameObject o in Tree(go).ToList())
 			{
 				o.destroyed = true;
-				foreach (Component c in o.components) c.destroyed = true;
+				foreach (Component c in o.components)
+				{
+					if (c.awoken) Call(c, "OnDestroy", null);
+					c.destroyed = true;
+				}
 				objects.Remove(o);
 			}
 		}

@@ -19,6 +19,7 @@ public class GardenTests : GameTest
 		Assert.Same(sound, GameObject.FindGameObjectWithTag("SoundManager"));
 		Run("click Canvas DogHouse", "wait 1", "click DogHouse BackGame", "wait 1");
 		Assert.Same(sound, GameObject.FindGameObjectWithTag("SoundManager"));
+		Assert.Equal(3, ManagerDelegate.controlSlot.GetInvocationList().Length);
 	}
 
 	[Fact]
@@ -93,6 +94,13 @@ public class GardenTests : GameTest
 		Assert.Equal(-1, Find("PnHelp").GetComponent<PnHelp>().helpTouch);
 		Run("tap Pot(Clone)#2");
 		Assert.NotNull(Find("Timer"));
+
+		// A rose made ready by VIP fertilizer within its seed stage is harvested once it stands.
+		Plant(TypeTree.Rose, "Pot(Clone)#3");
+		Run("click PnHelp Helper 1", "tap Pot(Clone)#3", "wait 6", "tap Pot(Clone)#3");
+		Assert.Null(Find("EffectReady(Clone)"));
+		Run("wait 4.5", "tap Pot(Clone)#3", "wait 10");
+		Assert.Null(Find("Rose(Clone)"));
 	}
 
 	/// <summary>The seconds left on the pot's timer digits (hhmmss).</summary>
@@ -167,12 +175,15 @@ public class GardenTests : GameTest
 		Assert.Contains("Front sprite=PotFront1", Show("Pot(Clone)"));
 		Run("click PnUpdate Close");
 		Assert.Equal("Out", State("PnUpdate"));
+		for (int i = 0; i < 3; i++) Run("tap Pot(Clone)", "tap BtnUpdate", "click PnUpdate BuyByCoin");
+		Assert.Equal("200", Text("TxtCoin"));
+		Assert.Contains("Front sprite=PotFront3", Show("Pot(Clone)"));
 	}
 
 	[Fact]
 	public void ANewPotSlotCostsTheLevelsPriceAndTooLittleMoneyShowsTheNotice()
 	{
-		PlayerPrefs.SetInt("DIAMOND", 9);
+		PlayerPrefs.SetInt("DIAMOND", 8);
 		Save(2, 0, TypeTree.Idle, TypeTree.Idle, TypeTree.Idle);
 		Run("wait 3.5", "tap PlacePlant");
 		Assert.Equal("In", State("PnBuyPot"));

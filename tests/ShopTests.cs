@@ -44,8 +44,10 @@ public class ShopTests : GameTest
 		PlayerPrefs.SetInt("DIAMOND", 15);
 		Run("wait 3.5", "click PnShop Dog", "wait 0.5", "click PnDogs PotBuyDogDiamond 2");
 		Assert.Equal("Not enough diamond. You need collect enough diamond to buy", Text("Notice(Clone)"));
+		Find("Shop").GetComponent<SellController>().btnCoin[0] = null;
 		Run("click PnDogs PotBuyDogDiamond 0");
 		Assert.Equal("5", Text("TxtDiamond"));
+		Assert.NotNull(Find("BtnGet0"));
 		Run("click PnDogs PotBuyDogCoin 3");
 		Assert.Equal("500", Text("TxtCoin"));
 		Assert.NotNull(Find("BtnGet3"));
