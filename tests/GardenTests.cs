@@ -175,6 +175,7 @@ public class GardenTests : GameTest
 		Assert.Contains("Front sprite=PotFront1", Show("Pot(Clone)"));
 		Run("click PnUpdate Close");
 		Assert.Equal("Out", State("PnUpdate"));
+		// Two more upgrades reach the top pot level; the third tap and buy there change nothing.
 		for (int i = 0; i < 3; i++) Run("tap Pot(Clone)", "tap BtnUpdate", "click PnUpdate BuyByCoin");
 		Assert.Equal("200", Text("TxtCoin"));
 		Assert.Contains("Front sprite=PotFront3", Show("Pot(Clone)"));
