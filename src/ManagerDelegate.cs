@@ -15,10 +15,7 @@ public class ManagerDelegate {
 	public static ControlSlot controlSlot;
 	public delegate void ClosePopupPot( );
 	public static ClosePopupPot closePopupPot;
-	/// <summary>
-	/// The parameter named pot carries the amount of experience, as Pot.Award passes it.
-	/// </summary>
-	public delegate void IncreaseExp( int pot );
+	public delegate void IncreaseExp( int exp );
 	public static IncreaseExp increaseExp;
 	public delegate void IncreaseCoin( int coin );
 	public static IncreaseCoin increaseCoin;
