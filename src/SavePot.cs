@@ -17,15 +17,15 @@ public class SavePot : MonoBehaviour {
 		List<DataTree> dataTrees = new List<DataTree> ();
 
 		JsonData jsonData = JsonMapper.ToObject (data);
-		JsonData dataGames = jsonData ["dataTrees"];
-		for (int i=0; i<dataGames.Count; i++) {
+		JsonData jsonDataTree = jsonData ["dataTrees"];
+		for (int i=0; i<jsonDataTree.Count; i++) {
 			// Each field is read through ToString and int.Parse, so it may be stored as a JSON
 			// number or a numeric string.
-			dataTrees.Add(new DataTree(int.Parse(dataGames [i] ["idPot"].ToString()),
-			                           int.Parse(dataGames [i] ["typePot"].ToString()),
-			                           int.Parse(dataGames [i] ["timePast"].ToString()),
-			                           int.Parse(dataGames [i] ["timeScale"].ToString()),
-			                           (TypeTree)(int.Parse(dataGames [i] ["typeTree"].ToString()))));
+			dataTrees.Add(new DataTree(int.Parse(jsonDataTree [i] ["idPot"].ToString()),
+			                           int.Parse(jsonDataTree [i] ["typePot"].ToString()),
+			                           int.Parse(jsonDataTree [i] ["timePast"].ToString()),
+			                           int.Parse(jsonDataTree [i] ["timeScale"].ToString()),
+			                           (TypeTree)(int.Parse(jsonDataTree [i] ["typeTree"].ToString()))));
 		}
 
 		int _levelGame = int.Parse (jsonData ["levelGame"].ToString ());
