@@ -44,7 +44,7 @@ namespace CurveExtended
 		{
 			// Slope between two keys. Value 2 at time 1 against value 0 at time 0 gives 2. Keys
 			// with equal times give an infinite or NaN slope.
-			return (float)(curve[index].value - curve[toIndex].value) / (float)(curve[index].time - curve[toIndex].time);
+			return (curve[index].value - curve[toIndex].value) / (curve[index].time - curve[toIndex].time);
 		}
 	}
 
@@ -81,9 +81,9 @@ namespace CurveExtended
 		public static void SetKeyTangentMode(object keyframe, int leftRight, TangentMode mode)
 		{	
 			System.Type type = typeof (UnityEngine.Keyframe);
-			System.Reflection.FieldInfo getTangentModeMethod = type.GetField ("m_TangentMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+			System.Reflection.FieldInfo tangentModeField = type.GetField ("m_TangentMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
 			// Reads Keyframe's non-public m_TangentMode field through reflection.
-			var currentTangentModes = (int)getTangentModeMethod.GetValue (keyframe);
+			var currentTangentModes = (int)tangentModeField.GetValue (keyframe);
 			
 			
 			if (leftRight == 0)
@@ -101,7 +101,7 @@ namespace CurveExtended
 				currentTangentModes |= (int)mode << 3;
 				
 			}
-			getTangentModeMethod.SetValue (keyframe, currentTangentModes);
+			tangentModeField.SetValue (keyframe, currentTangentModes);
 			if(GetKeyTangentMode(currentTangentModes,leftRight) != mode) Debug.Log("bug");
 		}
 		
@@ -116,8 +116,8 @@ namespace CurveExtended
 		public static TangentMode GetKeyTangentMode(Keyframe keyframe, int leftRight)
 		{	
 			System.Type type = typeof (UnityEngine.Keyframe);
-			System.Reflection.FieldInfo getTangentModeMethod = type.GetField ("m_TangentMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
-			var tangentMode = (int)getTangentModeMethod.GetValue (keyframe);
+			System.Reflection.FieldInfo tangentModeField = type.GetField ("m_TangentMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+			var tangentMode = (int)tangentModeField.GetValue (keyframe);
 			
 			if (leftRight == 0)
 			{
@@ -133,12 +133,12 @@ namespace CurveExtended
 		public static void SetKeyBroken(object keyframe,bool broken)	
 		{	
 			System.Type type = typeof (UnityEngine.Keyframe);
-			System.Reflection.FieldInfo getTangentModeMethod = type.GetField ("m_TangentMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
-			var tangentMode = (int)getTangentModeMethod.GetValue (keyframe);	
+			System.Reflection.FieldInfo tangentModeField = type.GetField ("m_TangentMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+			var tangentMode = (int)tangentModeField.GetValue (keyframe);	
 			// Bit 0 lets the left and right tangents differ.
 			if(broken) tangentMode |= 1 << 0;
 			else tangentMode &= ~(1 << 0);
-			getTangentModeMethod.SetValue (keyframe, tangentMode);	
+			tangentModeField.SetValue (keyframe, tangentMode);	
 		}
 		
 		
@@ -146,8 +146,8 @@ namespace CurveExtended
 		public static bool isKeyBroken(object keyframe)	
 		{	
 			System.Type type = typeof (UnityEngine.Keyframe);
-			System.Reflection.FieldInfo getTangentModeMethod = type.GetField ("m_TangentMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
-			var tangentMode = (int)getTangentModeMethod.GetValue (keyframe);								
+			System.Reflection.FieldInfo tangentModeField = type.GetField ("m_TangentMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+			var tangentMode = (int)tangentModeField.GetValue (keyframe);								
 			return !((tangentMode & (1 << 0)) == 0);
 		}
 	}
