@@ -17,11 +17,11 @@ namespace UnitySpineImporter
 		/// The cache is built on first use, so call resetCache after changing attachments.
 		/// Duplicate names make the build throw, and unknown names throw KeyNotFoundException.
 		/// </summary>
-		public SkinSlotAttachment this [string attahcmentName] {
+		public SkinSlotAttachment this [string attachmentName] {
 			get {
 				if (_attachments == null)
 					resetCache ();
-				return _attachments [attahcmentName];
+				return _attachments [attachmentName];
 			}
 		}
 		
