@@ -10,12 +10,12 @@ public class Brush : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The waitTime argument is unused; the wait is fixed at 7 seconds and the path tween runs 20,
-	/// so the brush is hidden before the path ends.
+	/// Start passes a wait of 7 seconds and the path tween runs 20, so the brush is hidden before
+	/// the path ends.
 	/// </summary>
 	private IEnumerator Comb(float waitTime) {
 		iTween.MoveTo(gameObject,iTween.Hash("path",iTweenPath.GetPath("PathLight"),"time",20));
-		yield return new WaitForSeconds(7);
+		yield return new WaitForSeconds(waitTime);
 		
 		// Clearing the operation here lets the next action button be used once brushing pays out 3
 		// coins and 4 experience.
