@@ -72,7 +72,7 @@ public class Pot : MonoBehaviour {
 			// seconds later; otherwise the plant is created at once.
 			if ( timePast < 10 ) {
 				seed.SetActive( true );
-				effectSeed = seed.transform.GetChild( 0 ).gameObject;;
+				effectSeed = seed.transform.GetChild( 0 ).gameObject;
 				effectSeed.SetActive(false);
 				StartCoroutine( activeTree = ActiveTree( 10 - (int)timePast ) );
 			} else {
@@ -296,38 +296,38 @@ public class Pot : MonoBehaviour {
 	private IEnumerator Award() {
 		int exp = 0;
 		int coin = 0;
-		switch ( (int)typeTreePlant ) {
-		case 0:
+		switch ( typeTreePlant ) {
+		case TypeTree.Rose:
 			coin = 2;
 			exp = 2;
 			sNumberFlower.sprite = numbers[2];
 			sFlower.sprite = spriteTreeDemo[0];
 			break;
-		case 1:
+		case TypeTree.Tulip:
 			coin = 4;
 			exp = 5;
 			sNumberFlower.sprite = numbers[3];
 			sFlower.sprite = spriteTreeDemo[1];
 			break;
-		case 2:
+		case TypeTree.Daisy:
 			coin = 5;
 			exp = 6;
 			sNumberFlower.sprite = numbers[3];
 			sFlower.sprite = spriteTreeDemo[2];
 			break;
-		case 3:
+		case TypeTree.Sunflower:
 			coin = 8;
 			exp = 7;
 			sNumberFlower.sprite = numbers[5];
 			sFlower.sprite = spriteTreeDemo[3];
 			break;
-		case 4:
+		case TypeTree.Lily:
 			coin = 4;
 			exp = 8;
 			sNumberFlower.sprite = numbers[7];
 			sFlower.sprite = spriteTreeDemo[4];
 			break;
-		case 5:
+		case TypeTree.Orchid:
 			coin = 4;
 			exp = 9;
 			sNumberFlower.sprite = numbers[10];
