@@ -34,9 +34,7 @@ public class LoadAndSave : MonoBehaviour
             tree.Add(new DataTree(2, 0, 0, 1, TypeTree.Idle));
 
             DataGame dataInit = new DataGame(tree, DateTime.Now, 0, 0);
-            JsonData jsonInit = JsonMapper.ToJson(dataInit);
-
-            data = jsonInit.ToString();
+            data = JsonMapper.ToJson(dataInit);
         }
 
         DataGame parseData = ParseJson(data);
@@ -134,8 +132,6 @@ public class LoadAndSave : MonoBehaviour
         // load.
         DataGame data = new DataGame(dataTrees, DateTime.Now, levelCurrent, exp);
 
-        JsonData jsonData = JsonMapper.ToJson(data);
-        string jsonDataString = jsonData.ToString();
-        PlayerPrefs.SetString("dataGame", jsonDataString);
+        PlayerPrefs.SetString("dataGame", JsonMapper.ToJson(data));
     }
 }

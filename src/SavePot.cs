@@ -44,9 +44,7 @@ public class SavePot : MonoBehaviour {
 		// New pots start idle with no elapsed time and time scale 1, and are saved at once.
 		DataTree data = new DataTree (0, idPot, 0, 1, TypeTree.Idle);
 		dataGame.dataTrees.Add (data);
-		JsonData json = JsonMapper.ToJson (dataGame);
-		string value = json.ToString ();
-		PlayerPrefs.SetString ("dataGame", value);
+		PlayerPrefs.SetString ("dataGame", JsonMapper.ToJson (dataGame));
 	}
 
 	public DataGame GetDataGame()
@@ -58,9 +56,7 @@ public class SavePot : MonoBehaviour {
 		/// </summary>
 		public void SaveGame()
 	{
-		JsonData json = JsonMapper.ToJson (dataGame);
-		string value = json.ToString ();
-		PlayerPrefs.SetString ("dataGame", value);
+		PlayerPrefs.SetString ("dataGame", JsonMapper.ToJson (dataGame));
 	}
 
 
