@@ -4,13 +4,11 @@ using LitJson;
 
 public class ReadJsonLevel {
 	public static Level Read() {
-		Level level = null;
 		TextAsset txtAsset = Resources.Load( "Award" + CanvasController.levelCurrent ) as TextAsset;
 		string script = txtAsset.text;
 		JsonData json_data = JsonMapper.ToObject( script );
 		int[] award = GetItemHelp( json_data["award" ] );
-		level = new Level( award );
-		return level;
+		return new Level( award );
 	}
 
 	private static int[] GetItemHelp( JsonData jsondata ) {
