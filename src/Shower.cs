@@ -3,8 +3,6 @@ using System.Collections;
 
 public class Shower : MonoBehaviour {
 
-	private DogHouseController dogHouseController;
-	
 	// Use this for initialization
 	void Start () {
 		StartCoroutine(DisableGo());
