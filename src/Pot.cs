@@ -26,12 +26,12 @@ public class Pot : MonoBehaviour {
 	/// <summary>
 	/// Seconds to harvest, indexed by (int)TypeTree. The last entry (0) is the slot for Idle.
 	/// </summary>
-	private readonly int[] TIME_HAVERSTS = { 20, 60, 3600, 7200, 8500, 4800, 0 };
+	private readonly int[] TIME_HARVESTS = { 20, 60, 3600, 7200, 8500, 4800, 0 };
 	private int indexOperation;
 	public GameObject timer;
 	public SpriteRenderer[] srTimer;
 	public Sprite[] numbers;
-	private int timeHaverst;
+	private int timeHarvest;
 	private float timePast;
 	private bool updateTimer;
 	private float timeScale = 1f;
@@ -63,7 +63,7 @@ public class Pot : MonoBehaviour {
 		timePast = _timePast;
 		this.timeScale = timeScale;
 		if ( typeTree != TypeTree.Idle ) {
-			timeHaverst = TIME_HAVERSTS[(int)typeTree];
+			timeHarvest = TIME_HARVESTS[(int)typeTree];
 			updateTimer = true;
 			indexOperation = 1;
 			System.TimeSpan time = ( System.DateTime.Now - timeExitGame );
@@ -163,8 +163,8 @@ public class Pot : MonoBehaviour {
 			// Fertilizer multiplies game time: 2x or 4x. Example: the 3600 s tree takes 900 s with
 			// the VIP fertilizer.
 			timePast += Time.deltaTime * timeScale;
-			if ( timeHaverst - (int)timePast >= 0 ) {
-				SetTime( timeHaverst - (int)timePast );
+			if ( timeHarvest - (int)timePast >= 0 ) {
+				SetTime( timeHarvest - (int)timePast );
 			} else if ( treePlant != null ) {
 				effectPrepareHarvest = Instantiate ( preEffectPrepareHarvest, gameObject.transform.position + new Vector3( 0f, 1f, 0f ), Quaternion.identity) as GameObject;
 				updateTimer = false;
@@ -255,7 +255,7 @@ public class Pot : MonoBehaviour {
 
 	public void SetTypeTreePlant( TypeTree _typeTree ) {
 		typeTreePlant = _typeTree;
-		timeHaverst = TIME_HAVERSTS[(int)typeTreePlant];
+		timeHarvest = TIME_HARVESTS[(int)typeTreePlant];
 	}
 	public void ResetIndexOperation() {
 		indexOperation = 0;
