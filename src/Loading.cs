@@ -24,8 +24,8 @@ public class Loading : MonoBehaviour {
 		while(timeCurrent < timeLoad)
 		{
 			timeCurrent = Time.time-timeStart;
-			float precent = timeCurrent/timeLoad;
-			loading.fillAmount = precent;
+			float percent = timeCurrent/timeLoad;
+			loading.fillAmount = percent;
 			yield return new WaitForSeconds(0.01f);
 		}
 		// Scene 2 activates only after the full wait.
